@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class EffectsController1 : MonoBehaviour {
+
+    public static EffectsController1 instance;
+	// Use this for initialization
+	void Awake () {
+        instance = this;
+	}
+
+    public GameObject ShowEffect(string str, Vector3 pos)
+    {
+        GameObject ob=PoolingSystem1.Instance.InstantiateAPS(str,pos,Quaternion.identity);
+        return ob;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace PathologicalGames
+{
+	public static class PoolManager1
+	{
+		public static readonly SpawnPoolsDict Pools = new SpawnPoolsDict();
+	}
+} 

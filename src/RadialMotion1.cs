@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class RadialMotion1 : MonoBehaviour 
+{
+	public Vector3 centerPt;
+	public float radius;
+
+	void Update()
+	{
+		Vector3 screenPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+		Vector3 newPos = this.transform.position + screenPoint;
+
+		Vector3 relativePos = newPos - centerPt;
+		// Clamps offset to radius: offset (3,4,0) with radius 2 becomes (1.2,1.6,0).
+		transform.position = centerPt + Vector3.ClampMagnitude(relativePos ,radius);
+	}
+}

@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class changebackground : MonoBehaviour
+{
+public int RandomNumber;
+	public GameObject Bg1;
+	public GameObject Bg2;
+	public GameObject Bg3;
+	public GameObject bg4;
+		// Use this for initialization
+	void Start ()
+	{
+	    // Every background starts hidden so that only the chosen one ends up visible.
+	    Bg1.gameObject.SetActive(false);
+		Bg2.gameObject.SetActive(false);
+		Bg3.gameObject.SetActive(false);
+		bg4.gameObject.SetActive(false);
+		// The integer overload excludes the upper bound, so RandomNumber is 0 to 3, one value per
+		// background.
+		RandomNumber = Random.Range(0 ,4);
+		 if (RandomNumber == 0)
+			{
+				Bg1.gameObject.SetActive(true);
+				Bg2.gameObject.SetActive(false);
+				Bg3.gameObject.SetActive(false);
+				bg4.gameObject.SetActive(false);
+			}
+				 
+			if (RandomNumber == 1)
+			{
+				Bg1.gameObject.SetActive(false);
+				Bg2.gameObject.SetActive(true);
+				Bg3.gameObject.SetActive(false);
+				bg4.gameObject.SetActive(false);
+
+			}
+
+ 			if (RandomNumber == 2)
+			{
+				Bg1.gameObject.SetActive(false);
+				Bg2.gameObject.SetActive(false);
+				Bg3.gameObject.SetActive(true);
+				bg4.gameObject.SetActive(false);
+				
+			}
+				 
+			if (RandomNumber == 3)
+			{
+				Bg1.gameObject.SetActive(false);
+				Bg2.gameObject.SetActive(false);
+				Bg3.gameObject.SetActive(false);
+				bg4.gameObject.SetActive(true);
+			}
+	}
+}
