@@ -52,7 +52,7 @@ public class Changesubbuttons : MonoBehaviour {
     void Delete_subbtns()
     {
         int children = btn_group.transform.childCount;
-        for (int i = children - 1; i > 0; --i)
+        for (int i = children - 1; i >= 0; --i)
         {
             Destroy(btn_group.transform.GetChild(i).gameObject);
         }

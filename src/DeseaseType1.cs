@@ -19,7 +19,7 @@ public class DeseaseType1 : MonoBehaviour
     public  event TreatingFun TreatingFunEvent;
 
     public enum ThisType { fungus1,fungus2,removable,sideInfection,
-    waterInside,mouthWater,toothHoles,mouthInjury,microObjects,innerViewObj,fungus3,blackInfection,brokenTooth,infectionBubble};
+    waterInside,mouthWater,toothHoles,mouthInjury,microObjects,innerViewObj,fungus3,blackInfection,brokenTooth,infectionBubble,demage};
 	void Start ()
     {
         myMet = GetComponentInChildren<Renderer>().material;
@@ -71,6 +71,10 @@ public class DeseaseType1 : MonoBehaviour
             mouthInjuryFun();
         }
         else if (myType == ThisType.microObjects)
+        {
+            fungus1Fun();
+        }
+        else if (myType == ThisType.demage)
         {
             fungus1Fun();
         }
@@ -193,6 +197,7 @@ public class DeseaseType1 : MonoBehaviour
                 ProblemResolvedEvent();
                 Reset();
             }
+            Destroy (gameObject, Delayy);
     }
 
     void Reset()

@@ -31,7 +31,7 @@ public class DragObjectBase1 : MonoBehaviour
 
     void Awake()
     {
-        
+        SetOriginalPosition();
     }
 
     void OnEnable()

@@ -61,7 +61,7 @@ public class GameController : MonoBehaviour {
         donebtn.SetActive(false);
         eff1.gameObject.SetActive(false);
 
-        ChangeBG.instance.changebgnow();
+        changebackground.instance.changebgnow();
 	}
 
     public void donebtnActivate()

@@ -1,5 +1,12 @@
 using UnityEngine;
 
+public enum TransformProperty
+{
+    position,
+    rotation,
+    scale
+}
+
 /// <summary>
 /// Serializable so it can be edited inline in the Inspector.
 /// </summary>
@@ -8,7 +15,7 @@ public class ObjectCustom  {
 
     public GameObject MainObject;
     public TransformProperty transformPropery;
-    public Direction direction;
+    public AnimObject.Direction direction;
 
     /// <summary>
     /// The Inspector slider is limited to -10..10.

@@ -14,6 +14,7 @@ public class PerabolicPath{
 		case MovePath.Perabolic:
 			TimeToTravel = Vector3.Distance(obj.transform.position, TargetPosition) * 0.05f;			
 			iTween.ScaleTo(obj,iTween.Hash("delay", ( TimeToTravel - 0.3f),"x",1.171875  ,"y",1.171875 , "time",0.3f));
+			iTween.MoveTo(obj, iTween.Hash("path", Path(obj.transform.position,TargetPosition), "time", TimeToTravel, "easetype", iTween.EaseType.linear, "movetopath",false));
 			break;
         case MovePath.Perabolic2:		
 			iTween.ScaleTo(obj,iTween.Hash("delay",0,"Scale",scale,"time",TimeToTravel/2,"easetype",iTween.EaseType.linear));

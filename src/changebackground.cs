@@ -7,8 +7,14 @@ public int RandomNumber;
 	public GameObject Bg2;
 	public GameObject Bg3;
 	public GameObject bg4;
-		// Use this for initialization
-	void Start ()
+	public static changebackground instance;
+
+	void Awake ()
+	{
+		instance = this;
+	}
+
+	public void changebgnow ()
 	{
 	    // Every background starts hidden so that only the chosen one ends up visible.
 	    Bg1.gameObject.SetActive(false);

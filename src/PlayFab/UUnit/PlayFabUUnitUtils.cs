@@ -31,6 +31,7 @@ namespace PlayFab.UUnit
         {
             var testResult = new TestCaseReport();
             testResult.message = message;
+            testResult.stacktrace = stacktrace;
             testResult.classname = InternalReport.name;
             // failureText holds the finish state's name even when the test passed.
             testResult.failureText = finishState.ToString();

@@ -1,0 +1,7 @@
+public enum MovePath
+{
+    Linear,
+    Perabolic,
+    Perabolic2,
+    Perabolic3
+}
