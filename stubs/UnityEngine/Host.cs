@@ -2,7 +2,6 @@
 // (Awake/OnEnable/Start/Update, Invoke, coroutines, triggers, Destroy, LoadLevel, Instantiate)
 // and the host calls that example/ and tests/ use to build scenes and drive frames.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -135,7 +134,7 @@ namespace UnityEngine
         /// <summary>Ends every object and clears all state, for a fresh start.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in objects) go.destroyed = true;
+            foreach (GameObject go in objects) MarkDestroyed(go);
             objects.Clear();
             behaviours.Clear();
             timers.Clear();

@@ -23,7 +23,7 @@ namespace UnityEngine
         }
 
         public static bool operator !=(Object a, Object b) { return !(a == b); }
-        public override bool Equals(object other) { return other is Object o ? this == o : false; }
+        public override bool Equals(object other) { return other is Object o && this == o; }
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
@@ -120,7 +120,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            foreach (GameObject go in Host.objects.ToArray())
+            foreach (GameObject go in Host.objects)
                 if (go.name == name && go.activeInHierarchy) return go;
             return null;
         }
