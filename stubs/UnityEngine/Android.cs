@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public class AndroidJavaObject
     {
-        readonly string className;
+        protected readonly string className;
         readonly object[] args;
         readonly List<string> calls = new List<string>();
 
@@ -47,9 +47,7 @@ namespace UnityEngine
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        readonly string className;
-
-        public AndroidJavaClass(string className) : base(className) { this.className = className; }
+        public AndroidJavaClass(string className) : base(className) { }
 
         /// <summary>A string field gives its name; an object field gives an object named after it.</summary>
         public T GetStatic<T>(string fieldName)

@@ -33,13 +33,8 @@ namespace UnityEngine
             pixels = new byte[w * h * 3];
         }
 
-        /// <summary>Copies the screen, which is blank as nothing is drawn.</summary>
-        public void ReadPixels(Rect source, int destX, int destY)
-        {
-            for (int y = destY; y < Math.Min(height, destY + (int)source.height); y++)
-                for (int x = destX; x < Math.Min(width, destX + (int)source.width); x++)
-                    pixels[(y * width + x) * 3] = pixels[(y * width + x) * 3 + 1] = pixels[(y * width + x) * 3 + 2] = 0;
-        }
+        /// <summary>Copies the screen, which is blank as nothing is drawn: the pixels stay blank.</summary>
+        public void ReadPixels(Rect source, int destX, int destY) { }
 
         public void Apply() { }
 
