@@ -146,16 +146,17 @@ public class ComponentTests
         Host.Reset();
         Play.Camera();
         TestDrag1 drag = Make<TestDrag1>();
-        LimitInCircle circle = Make<LimitInCircle>();
+        LimitInCircle circle = Make<LimitInCircle>(null, 1f, 1f);
         RadialMotion1 radial = Make<RadialMotion1>(r => r.radius = 1f);
+        Vector3 home = new Vector3(1f, 1f, 0f);
         Host.Press(World(6f, 0f));
         Host.Run(1f);
         Assert.Equal(6f, drag.transform.position.x, 3);
-        Assert.Equal(2f, circle.transform.position.x, 2);
+        Assert.InRange(Vector3.Distance(circle.transform.position, home), 1.99f, 2.001f);
         Assert.InRange(radial.transform.position.magnitude, 0.99f, 1.001f);
         Host.Release();
         Host.Run(1f);
-        Assert.Equal(0f, circle.transform.position.x, 2);
+        Assert.InRange(Vector3.Distance(circle.transform.position, home), 0f, 0.01f);
         Assert.Equal(6f, drag.transform.position.x, 3);
     }
 

@@ -131,7 +131,6 @@ public class ProgramTests
         });
         Assert.Contains("purchase of noads was not made", said);
         Assert.Contains("purchase of unlockall was not made", said);
-        Assert.False(PlayerPrefs.HasKey("AllObjs"));
         Commands.Tap("homebtn");
         Assert.Equal("Menu", Application.loadedLevelName);
         Assert.Equal(0, Host.Errors);

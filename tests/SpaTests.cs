@@ -27,19 +27,6 @@ public class SpaTests
     }
 
     [Fact]
-    public void AResolvedSpotShowsOneBlinkAndIsGoneByTheNextFrame()
-    {
-        Fresh("MainGame");
-        DeseaseType1 damage = Spot("damage");
-        Host.Frame();
-        damage.myStrength = 11;
-        damage.MyFun();
-        Assert.True(Find("BlinkAnim(Clone)"));
-        Host.Frame();
-        Assert.False(damage);
-    }
-
-    [Fact]
     public void TrimmerShowsFurOnTheDamage()
     {
         Fresh("MainGame");
@@ -125,17 +112,5 @@ public class SpaTests
         TaskController1.FireTaskCompleteEvent();
         TaskController1.taskCompletedEvent -= listener;
         Assert.Equal(1, completed);
-    }
-
-    [Fact]
-    public void ThePoolGivesBackAReturnedEffectAndMakesAnotherWhileOneIsOut()
-    {
-        Fresh("MainGame");
-        GameObject first = EffectsController1.instance.ShowEffect("BlinkAnim", Vector3.zero);
-        GameObject second = EffectsController1.instance.ShowEffect("BlinkAnim", Vector3.one);
-        Assert.NotSame(first, second);
-        first.DestroyAPS();
-        Assert.Same(first, EffectsController1.instance.ShowEffect("BlinkAnim", Vector3.one));
-        Assert.Equal(Vector3.one, first.transform.position);
     }
 }

@@ -63,8 +63,7 @@ public class iTween : MonoBehaviour
         tween.delay = tween.Number("delay", 0f);
         tween.time = tween.Number("time", 1f);
         tween.local = tween.args["islocal"] is bool b && b;
-        object loop = tween.args["looptype"];
-        if (loop != null) tween.loopType = loop is LoopType l ? l : (LoopType)Enum.Parse(typeof(LoopType), loop.ToString(), true);
+        tween.loopType = (LoopType?)tween.args["looptype"];
         if (from)
         {
             tween.end = tween.Current();
@@ -137,7 +136,7 @@ public class iTween : MonoBehaviour
             Color c = args["color"] is Color given ? given : new Color(basis.x, basis.y, basis.z, basis.w);
             return new Vector4(c.r, c.g, c.b, c.a);
         }
-        object whole = args[kind == "move" ? "position" : kind == "rotation" ? "rotation" : "scale"];
+        object whole = args[kind == "move" ? "position" : "scale"];
         if (whole is Vector3 v) basis = new Vector4(v.x, v.y, v.z, basis.w);
         return new Vector4(Number("x", basis.x), Number("y", basis.y), Number("z", basis.z), basis.w);
     }

@@ -151,15 +151,10 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public int particleCount { get; private set; }
-        public bool isStopped { get; private set; }
 
-        public void Emit(int count)
-        {
-            particleCount += count;
-            isStopped = false;
-        }
+        public void Emit(int count) { particleCount += count; }
 
-        public void Stop() { isStopped = true; }
+        public void Stop() { }
     }
 
     /// <summary>Plays no animation: the host tells it, per trigger, the clip's events (function and time).</summary>

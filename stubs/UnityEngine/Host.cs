@@ -118,12 +118,13 @@ namespace UnityEngine
 
         public static void Press(Vector3 screenPoint)
         {
-            Input.mousePosition = screenPoint;
+            Move(screenPoint);
             Input.held = true;
             Input.downPending = true;
         }
 
-        public static void Move(Vector3 screenPoint) { Input.mousePosition = screenPoint; }
+        /// <summary>The pointer's z is always 0, as in Unity.</summary>
+        public static void Move(Vector3 screenPoint) { Input.mousePosition = new Vector3(screenPoint.x, screenPoint.y, 0f); }
 
         public static void Release()
         {

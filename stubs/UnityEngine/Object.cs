@@ -117,13 +117,6 @@ namespace UnityEngine
         {
             Host.Send(this, methodName, value, options == SendMessageOptions.RequireReceiver);
         }
-
-        public static GameObject Find(string name)
-        {
-            foreach (GameObject go in Host.objects)
-                if (go.name == name && go.activeInHierarchy) return go;
-            return null;
-        }
     }
 
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }

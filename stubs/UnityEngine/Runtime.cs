@@ -30,8 +30,6 @@ namespace UnityEngine
         public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void SetString(string key, string value) { values[key] = value; }
         public static string GetString(string key) { return values.TryGetValue(key, out object v) && v is string s ? s : ""; }
-        public static void SetInt(string key, int value) { values[key] = value; }
-        public static int GetInt(string key) { return values.TryGetValue(key, out object v) && v is int i ? i : 0; }
         public static void DeleteAll() { values.Clear(); }
     }
 
