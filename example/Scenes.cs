@@ -170,6 +170,7 @@ namespace Example
             colors.bright_slider = Slider("bright", colorslider, colors);
             colors.alpha_slider = Slider("alpha", colorslider, colors);
             Btn("colorreset", colorslider, colors.resetfun);
+            colorslider.SetActive(false);
 
             GameObject eyelash = Pic("eyelashanim", charObj);
             eyelash.AddComponent<Animator>().AddEvent("starlashes", "animdone", 1.9f);
@@ -182,9 +183,10 @@ namespace Example
             capture cap = shot.AddComponent<capture>();
             cap.Flashimg = Pic("Flashimg", shot);
             cap.blackbg = Pic("blackbg", shot);
-            cap.photo_img = Obj("photo_img", shot);
-            cap.photo_img.AddComponent<MeshRenderer>();
+            cap.blackbg.SetActive(false);
             cap.Quads_g = Obj("Quads_g", shot);
+            cap.photo_img = Obj("photo_img", cap.Quads_g);
+            cap.photo_img.AddComponent<MeshRenderer>();
             Pic("sharebtn", cap.Quads_g, 3f, -3f).AddComponent<OnMouseClick>();
             Pic("closebtn", cap.Quads_g, 3f, 3f).AddComponent<OnMouseClick>();
 

@@ -41,7 +41,7 @@ public class Menupage : MonoBehaviour {
     public void unlockAll()
     {
         arr_obj = PlayerPrefsX.GetStringArray("AllObjs");
-        arr_obj = new string[8] { "000000000", "0000", "00", "00000", "000000000", "000000000", "000000000", "000000000"};
+        arr_obj = new string[8] { "0000000000", "0000", "00", "00000", "0000000000", "0000000000", "0000000000", "0000000000"};
         PlayerPrefsX.SetStringArray("AllObjs", arr_obj);
     }
 	

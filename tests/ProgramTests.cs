@@ -44,7 +44,7 @@ public class ProgramTests
     }
 
     [Fact]
-    public void ALaterMenuVisitKeepsTheStoredTableAndUnlockAllClearsIt()
+    public void ALaterMenuVisitKeepsTheStoredTableAndUnlockAllUnlocksEveryItem()
     {
         Fresh("Menu");
         PlayerPrefsX.SetStringArray("AllObjs", new[] { "01" });
@@ -53,7 +53,12 @@ public class ProgramTests
         Host.Frame();
         Assert.Equal(new[] { "01" }, PlayerPrefsX.GetStringArray("AllObjs"));
         Menupage.instance.unlockAll();
-        Assert.All(PlayerPrefsX.GetStringArray("AllObjs"), s => Assert.DoesNotContain('1', s));
+        Application.LoadLevel("Game");
+        Host.Frame();
+        GameObject[] categories = Changesubbuttons.instance.char_aces;
+        string said = Output(() => Assert.All(Enumerable.Range(0, categories.Length), i =>
+            Assert.All(Enumerable.Range(0, categories[i].transform.childCount), j => Assert.False(GameController.instance.isitLocked(i, j)))));
+        Assert.Empty(said);
     }
 
     [Theory]
@@ -144,6 +149,9 @@ public class ProgramTests
         Assert.Null(Find("levelcomplete"));
         Assert.Null(Find("eyelashanim"));
         Assert.Null(Find("lipstickanim"));
+        Assert.Null(Find("colorslider"));
+        Assert.Null(Find("blackbg"));
+        Assert.Null(Find("photo_img"));
         Assert.True(Loop.isPlaying && Loop.clip.name == "clip1");
         Assert.Equal(0, Host.Errors);
     }
@@ -229,13 +237,11 @@ public class ProgramTests
     [Fact]
     public void AnItemBeyondItsUnlockStringCountsAsLocked()
     {
-        Fresh("Menu");
-        Host.Frame();
-        Menupage.instance.unlockAll();
-        Application.LoadLevel("Game");
-        Host.Frame();
-        Assert.False(GameController.instance.isitLocked(0, 8));
-        Assert.True(GameController.instance.isitLocked(0, 9));
+        Fresh("Game");
+        PlayerPrefsX.SetStringArray("AllObjs", new[] { "0" });
+        Assert.False(GameController.instance.isitLocked(0, 0));
+        string said = Output(() => Assert.True(GameController.instance.isitLocked(0, 1)));
+        Assert.Contains("ERROR__no of objects created more", said);
     }
 
     [Fact]
@@ -245,6 +251,7 @@ public class ProgramTests
         Commands.Tap("cat6");
         Commands.Tap("subbtn(Clone)", 2);
         Host.Run(0.7f);
+        Assert.Same(Find("colorslider").GetComponent<ColorChanger>(), ColorChanger.obj);
         Commands.Slide("hue", 0.5f);
         Commands.Slide("alpha", 0.25f);
         Material dress = Find("dress1").GetComponent<SpriteRenderer>().material;
@@ -290,6 +297,8 @@ public class ProgramTests
         Assert.Equal(712, png[16] << 24 | png[17] << 16 | png[18] << 8 | png[19]);
         Assert.Equal(720, png[20] << 24 | png[21] << 16 | png[22] << 8 | png[23]);
         Assert.Null(Find("char_obj"));
+        Assert.True(Find("blackbg"));
+        Assert.Same(Find("Quads_g").transform, Find("photo_img").transform.parent);
         Assert.NotNull(Find("photo_img").GetComponent<MeshRenderer>().material.mainTexture);
         string said = Output(() => Commands.Tap("sharebtn"));
         Assert.Contains("putExtra(EXTRA_STREAM, android.net.Uri(java.io.File(" + Path.Combine(DataPath, "t1.png") + ")))", said);
