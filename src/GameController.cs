@@ -79,7 +79,7 @@ public class GameController : MonoBehaviour {
     {
         Debug.Log("pls watch video  ");
         arr_obj = PlayerPrefsX.GetStringArray("AllObjs");
-        string temp = arr_obj[itemNum];
+        string temp = arr_obj[itemNum].PadRight(objno + 1, '1');
         string temp_m = temp.Remove(objno,1);
 
         temp_m = temp_m.Insert(objno, "0");

@@ -18,6 +18,7 @@ public class LimitInCircle : MonoBehaviour {
 			if (Input.GetMouseButton(0))
 			{
 				mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+				mousePos.z = initialPos.z;
             Vector3 hand1 = mousePos - initialPos;
             hand1 = Vector3.ClampMagnitude(hand1, 2f);
             

@@ -16,7 +16,7 @@ public class ScaleLoop1 : MonoBehaviour {
 	}
 	
 	void OnEnable () {
-		iTween.ScaleTo (gameObject, iTween.Hash ("scale", transform.localScale * 1.3f, "time", 4, "loopType", iTween.LoopType.pingPong, "easeType", iTween.EaseType.linear));
+		iTween.ScaleTo (gameObject, iTween.Hash ("scale", orgScale * 1.3f, "time", 4, "loopType", iTween.LoopType.pingPong, "easeType", iTween.EaseType.linear));
 	}
 	
 	void OnMouseDown()

@@ -147,13 +147,13 @@ public class ComponentTests
         Play.Camera();
         TestDrag1 drag = Make<TestDrag1>();
         LimitInCircle circle = Make<LimitInCircle>(null, 1f, 1f);
-        RadialMotion1 radial = Make<RadialMotion1>(r => r.radius = 1f);
+        RadialMotion1 radial = Make<RadialMotion1>(r => r.radius = 10f);
         Vector3 home = new Vector3(1f, 1f, 0f);
         Host.Press(World(6f, 0f));
         Host.Run(1f);
         Assert.Equal(6f, drag.transform.position.x, 3);
-        Assert.InRange(Vector3.Distance(circle.transform.position, home), 1.99f, 2.001f);
-        Assert.InRange(radial.transform.position.magnitude, 0.99f, 1.001f);
+        Assert.InRange(Vector3.Distance(circle.transform.position, home + Vector3.ClampMagnitude(new Vector3(5f, -1f, 0f), 2f)), 0f, 0.01f);
+        Assert.InRange(Vector3.Distance(radial.transform.position, new Vector3(6f, 0f, 0f)), 0f, 0.001f);
         Host.Release();
         Host.Run(1f);
         Assert.InRange(Vector3.Distance(circle.transform.position, home), 0f, 0.01f);

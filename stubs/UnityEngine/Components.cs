@@ -33,8 +33,16 @@ namespace UnityEngine
             pixels = new byte[w * h * 3];
         }
 
-        /// <summary>Copies the screen, which is blank as nothing is drawn: the pixels stay blank.</summary>
-        public void ReadPixels(Rect source, int destX, int destY) { }
+        /// <summary>
+        /// Copies the screen, which is blank as nothing is drawn: the pixels stay blank. A rect past
+        /// the screen or the texture logs an error, as Unity does.
+        /// </summary>
+        public void ReadPixels(Rect source, int destX, int destY)
+        {
+            if (source.x < 0 || source.y < 0 || source.x + source.width > Screen.width || source.y + source.height > Screen.height
+                || destX + source.width > width || destY + source.height > height)
+                Debug.LogError("Trying to read pixel out of bounds");
+        }
 
         public void Apply() { }
 
