@@ -71,7 +71,7 @@ public class Changesubbuttons : MonoBehaviour {
             myDat[itemNum].thisObj_trans = new Transform[lengthofSubgroup];
             for (int b = 0; b < lengthofSubgroup; b++)
             {
-                GameObject newbtn = (GameObject)Instantiate(subbtn);
+                GameObject newbtn = Instantiate(subbtn);
                 newbtn.transform.parent = btn_group.transform;
 
                 newbtn.transform.localScale = Vector3.one;
@@ -220,9 +220,7 @@ public class Changesubbuttons : MonoBehaviour {
           }
           else if (btn_objno >= 7)
           {
-              GameObject temp = new GameObject();
-              Store st = temp.AddComponent<Store>();
-              st.clicked_unlockall();
+              new GameObject().AddComponent<Store>().clicked_unlockall();
           }
 
         return;

@@ -108,8 +108,7 @@ public class DeseaseType1 : MonoBehaviour
             if ((gameObject.GetComponent<Rigidbody>()) == null)
             {
                 gameObject.AddComponent<Rigidbody>();
-                Collider cd = gameObject.GetComponent<Collider>();
-                Destroy(cd);
+                Destroy(gameObject.GetComponent<Collider>());
             }
         }
         

@@ -85,7 +85,7 @@ public class DragObjectBase2 : MonoBehaviour {
                 once = true;
 
                 if (ShouldClone) {                   
-                    GameObject obj = (GameObject)Instantiate(cloneObject);
+                    GameObject obj = Instantiate(cloneObject);
 
                     // The copy must not clone again. It starts already held, and computes its own
                     // offset on its first UpdateFun.

@@ -10,7 +10,6 @@ public class EffectsController1 : MonoBehaviour {
 
     public GameObject ShowEffect(string str, Vector3 pos)
     {
-        GameObject ob=PoolingSystem1.Instance.InstantiateAPS(str,pos,Quaternion.identity);
-        return ob;
+        return PoolingSystem1.Instance.InstantiateAPS(str,pos,Quaternion.identity);
     }
 }

@@ -79,11 +79,7 @@ public class GameController : MonoBehaviour {
     {
         Debug.Log("pls watch video  ");
         arr_obj = PlayerPrefsX.GetStringArray("AllObjs");
-        string temp = arr_obj[itemNum].PadRight(objno + 1, '1');
-        string temp_m = temp.Remove(objno,1);
-
-        temp_m = temp_m.Insert(objno, "0");
-        arr_obj[itemNum] = temp_m;
+        arr_obj[itemNum] = arr_obj[itemNum].PadRight(objno + 1, '1').Remove(objno, 1).Insert(objno, "0");
 
 
         PlayerPrefsX.SetStringArray("AllObjs", arr_obj);

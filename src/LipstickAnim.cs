@@ -18,7 +18,7 @@ public class LipstickAnim : MonoBehaviour {
         _btnno = btn_objno;
         _colorbox = colorbox;
         anim_lipstick.SetActive(true);
-        anim_lipstick.GetComponent<Animator>().SetTrigger("startlipstick"); ;
+        anim_lipstick.GetComponent<Animator>().SetTrigger("startlipstick");
     }
     void animdonelipstick()
     {

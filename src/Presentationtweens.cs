@@ -234,7 +234,7 @@ public class Presentationtweens : MonoBehaviour
 			}
 			
 			// The prefab must sit in a Resources folder under this name.
-			GameObject anim=(GameObject)Instantiate (Resources.Load ("starseffect3_small")) as GameObject;
+			GameObject anim=(GameObject)Instantiate (Resources.Load ("starseffect3_small"));
 
 		
 			
@@ -242,21 +242,21 @@ public class Presentationtweens : MonoBehaviour
 		}
 		else if(_loc_itemnum==4)
 		{
-			GameObject anim=(GameObject)Instantiate (Resources.Load ("starseffect3_small")) as GameObject;
+			GameObject anim=(GameObject)Instantiate (Resources.Load ("starseffect3_small"));
 
 			anim.transform.localPosition=Vector3.zero;
 		}
 		else if(_loc_itemnum==3 || _loc_itemnum==2)
 		{
-			GameObject anim=(GameObject)Instantiate (Resources.Load ("starseffect3_small")) as GameObject;
-			GameObject anim1=(GameObject)Instantiate (Resources.Load ("starseffect3_small")) as GameObject;
+			Instantiate (Resources.Load ("starseffect3_small"));
+			GameObject anim1=(GameObject)Instantiate (Resources.Load ("starseffect3_small"));
 
 			anim1.transform.parent=effect_obj.transform;
 			anim1.transform.localPosition=Vector3.zero;
 			anim1.transform.localScale=Vector3.zero;
 		}
 		else{
-			GameObject anim=(GameObject)Instantiate (Resources.Load ("starseffect3_small")) as GameObject;
+			Instantiate (Resources.Load ("starseffect3_small"));
 		}
 	
 }

@@ -5,9 +5,6 @@ public class ScaleLoop1 : MonoBehaviour {
 
 	Vector3 orgScale;
 
-	public ScaleLoop1()  {
-   }
-
 	void Awake()
 	{
 		// Stores the resting scale so OnMouseDown can undo the 1.3x pulse.

@@ -6,9 +6,6 @@ public class SelfDestroy : MonoBehaviour
 {
 		public float dietime;
 
-		public SelfDestroy()  {
-   }
-
 		void Start ()
 		{
 				// Overwrites any inspector value, so the object always dies 1.5 seconds after

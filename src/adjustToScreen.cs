@@ -23,12 +23,10 @@ public class adjustToScreen : MonoBehaviour {
         // ShouldScale wins and scales x only. scalexy applies only without it and scales x and y.
         if (ShouldScale) {
             
-            Vector3 newScale = new Vector3 (UIResolutionSet.newScaleValue (transform.localScale.x), transform.localScale.y, transform.localScale.z);
-            transform.localScale = newScale;
+            transform.localScale = new Vector3 (UIResolutionSet.newScaleValue (transform.localScale.x), transform.localScale.y, transform.localScale.z);
         }
         else if (scalexy) {
-            Vector3 newScale = new Vector3 (UIResolutionSet.newScaleValue (transform.localScale.x), UIResolutionSet.newScaleValue(transform.localScale.y), transform.localScale.z);
-            transform.localScale = newScale;
+            transform.localScale = new Vector3 (UIResolutionSet.newScaleValue (transform.localScale.x), UIResolutionSet.newScaleValue(transform.localScale.y), transform.localScale.z);
 
         }
 

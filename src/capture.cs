@@ -33,7 +33,7 @@ public class capture : MonoBehaviour
     {
        blackbg.gameObject.SetActive(false);
 
-        tex[0] = new Texture2D(Mathf.CeilToInt(Screen.width / 5.2f), Mathf.CeilToInt(Screen.height), TextureFormat.RGB24, false);
+        tex[0] = new Texture2D(Mathf.CeilToInt(Screen.width / 5.2f), Screen.height, TextureFormat.RGB24, false);
 
         // For example, at 1040 px wide the texture is 200 px and reading starts at x=200.
         tex[0].ReadPixels(new Rect(Screen.width / 5.2f,0, tex[0].width, Screen.height), 0, 0);
@@ -112,7 +112,7 @@ public class capture : MonoBehaviour
 
     public IEnumerator Capturedata1()
     {
-        tex[0] = new Texture2D(Mathf.CeilToInt(Screen.width / 1.8f), Mathf.CeilToInt(Screen.height), TextureFormat.RGB24, false);
+        tex[0] = new Texture2D(Mathf.CeilToInt(Screen.width / 1.8f), Screen.height, TextureFormat.RGB24, false);
 
         // For example, at 1800 px wide the texture is 1000 px and reading starts at x=450.
         tex[0].ReadPixels(new Rect(Screen.width / 4f, 0, tex[0].width, Screen.height), 0, 0);
