@@ -76,20 +76,20 @@ public class Changesubbuttons : MonoBehaviour {
 
                 newbtn.transform.localScale = Vector3.one;
                  
-                                newbtn.gameObject.GetComponent<Image>().sprite =
+                                newbtn.GetComponent<Image>().sprite =
                                     myDat[itemNum].thisObj[b];
 
-                                myDat[itemNum].thisObj_trans[b] = newbtn.gameObject.transform;
+                                myDat[itemNum].thisObj_trans[b] = newbtn.transform;
 
-                                newbtn.gameObject.GetComponent<SubbtnsClick>().objnum = b;
+                                newbtn.GetComponent<SubbtnsClick>().objnum = b;
                                 if (!myDat[itemNum].colorbox)
                                 {
                                     GameController.instance.deactiveColorSlider();
                                 }
-                                newbtn.gameObject.GetComponent<Button>().onClick.AddListener
+                                newbtn.GetComponent<Button>().onClick.AddListener
                                (() =>
                                 {
-                                    instance.Assigntexture(itemNum, newbtn.gameObject.GetComponent<SubbtnsClick>().objnum,
+                                    instance.Assigntexture(itemNum, newbtn.GetComponent<SubbtnsClick>().objnum,
                                         myDat[itemNum].colorbox);
 
 
@@ -198,14 +198,14 @@ public class Changesubbuttons : MonoBehaviour {
 
     public void unlockvideoSucess()
     {
-        print("sub_gr==="+sub_group.gameObject.transform.localPosition);
+        print("sub_gr==="+sub_group.transform.localPosition);
         Debug.Log("kkk_AudioListener.volume==="+AudioListener.volume+" ?? "+SoundManager.Instance+"--"+SoundManager.Instance.AudioSources.Count+"--");
         GameController.instance.unlockitem(_loc_itemnum, _loc_btn_objno);
         changeAllButtons(_loc_itemnum);
 
-        sub_group.gameObject.transform.localPosition = new Vector3(sub_group.gameObject.transform.localPosition.x,0,
-            sub_group.gameObject.transform.localPosition.z);
-        print("sub_gr==="+sub_group.gameObject.transform.localPosition);
+        sub_group.transform.localPosition = new Vector3(sub_group.transform.localPosition.x,0,
+            sub_group.transform.localPosition.z);
+        print("sub_gr==="+sub_group.transform.localPosition);
     }
 
    
@@ -225,8 +225,8 @@ public class Changesubbuttons : MonoBehaviour {
 
         return;
       }
-        if (obj.gameObject.transform.childCount > 0 && 
-            obj.gameObject.transform.childCount > btn_objno)
+        if (obj.transform.childCount > 0 && 
+            obj.transform.childCount > btn_objno)
         {
             switch (itemNum)
             {

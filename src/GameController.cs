@@ -59,7 +59,7 @@ public class GameController : MonoBehaviour {
         iTween.MoveFrom(char_obj, iTween.Hash("x", -8, "time", .5, "delay", 0.1, "islocal", true));
 
         donebtn.SetActive(false);
-        eff1.gameObject.SetActive(false);
+        eff1.SetActive(false);
 
         changebackground.instance.changebgnow();
 	}

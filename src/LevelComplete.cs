@@ -12,7 +12,7 @@ public class LevelComplete : MonoBehaviour {
 	public static LevelComplete instance;
     void Awake() {
 		instance = this;
-        cong_board.gameObject.SetActive(false);
+        cong_board.SetActive(false);
     }
 
     void icon1()
@@ -40,20 +40,20 @@ public class LevelComplete : MonoBehaviour {
     }
     public void animatelc()
     {
-        canvas_lc.gameObject.SetActive(true);
+        canvas_lc.SetActive(true);
         partical_camera.gameObject.SetActive(true);
-        nextbtn.gameObject.SetActive(true);
-        camerabtn.gameObject.SetActive(true);
+        nextbtn.SetActive(true);
+        camerabtn.SetActive(true);
 
-        image2.gameObject.SetActive(true);
-        falling_stars.gameObject.SetActive(true);
+        image2.SetActive(true);
+        falling_stars.SetActive(true);
         Invoke("icon1", 2.5f);
         Invoke("icon2", 2.7f);
         Invoke("icon3", 2.9f);
         Invoke("icon4", 3.1f);
         Invoke("icon5", 3.3f);
-        iTween.ScaleFrom(nextbtn.gameObject, iTween.Hash("x", 0.01, "y", 0.01, "time", 0.7, "delay", 2.4, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
-        iTween.ScaleFrom(camerabtn.gameObject, iTween.Hash("x", 0.01, "y", 0.01, "time", 0.7, "delay", 3, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
+        iTween.ScaleFrom(nextbtn, iTween.Hash("x", 0.01, "y", 0.01, "time", 0.7, "delay", 2.4, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
+        iTween.ScaleFrom(camerabtn, iTween.Hash("x", 0.01, "y", 0.01, "time", 0.7, "delay", 3, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
         
         iTween.MoveFrom(image2, iTween.Hash("x", -800, "time", 1.5, "delay", -1.5, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
         
@@ -64,10 +64,10 @@ public class LevelComplete : MonoBehaviour {
         cong_board.SetActive(false);
     }
     void efffun(){
-        cong_board.gameObject.SetActive(true);
-        iTween.ScaleFrom(cong_board.gameObject, iTween.Hash("x", 0.01, "y", 0.01, "time", 0.5, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
-        iTween.PunchScale(cong_board.gameObject, iTween.Hash("x", 0.3, "y", 0.3, "time", 1.5, "delay", 1.5, "islocal", true, "easetype", iTween.EaseType.easeInBack));
-        iTween.ScaleTo(cong_board.gameObject, iTween.Hash("x", 0.01, "y", 0.01, "time", 0.5, "delay", 2.3, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
+        cong_board.SetActive(true);
+        iTween.ScaleFrom(cong_board, iTween.Hash("x", 0.01, "y", 0.01, "time", 0.5, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
+        iTween.PunchScale(cong_board, iTween.Hash("x", 0.3, "y", 0.3, "time", 1.5, "delay", 1.5, "islocal", true, "easetype", iTween.EaseType.easeInBack));
+        iTween.ScaleTo(cong_board, iTween.Hash("x", 0.01, "y", 0.01, "time", 0.5, "delay", 2.3, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
         
         Invoke("closecong", 2.5f);
     }
@@ -75,10 +75,10 @@ public class LevelComplete : MonoBehaviour {
     {
         if (!BribeviaMoreGames.mee.IsExitShowing)
         {
-            canvas_lc.gameObject.SetActive(false);
-            nextbtn.gameObject.SetActive(false);
-            camerabtn.gameObject.SetActive(false);
-            cong_board.gameObject.SetActive(false);
+            canvas_lc.SetActive(false);
+            nextbtn.SetActive(false);
+            camerabtn.SetActive(false);
+            cong_board.SetActive(false);
             Application.LoadLevel("Menu");
         }
         
@@ -96,9 +96,9 @@ public class LevelComplete : MonoBehaviour {
             {
                 SoundManager.Instance.PlayAudioClip(SoundManager.Instance.Clips[4], 1f);
             }
-            cong_board.gameObject.SetActive(false);
-            nextbtn.gameObject.SetActive(false);
-            camerabtn.gameObject.SetActive(false);
+            cong_board.SetActive(false);
+            nextbtn.SetActive(false);
+            camerabtn.SetActive(false);
             Invoke("takepic", 0.3f);
         }
        
@@ -107,6 +107,6 @@ public class LevelComplete : MonoBehaviour {
     void takepic() {
         capture.instance.capturephoto();
         
-        canvas_lc.gameObject.SetActive(false);
+        canvas_lc.SetActive(false);
     }
 }

@@ -9,17 +9,17 @@ public class ObjectChangeController : MonoBehaviour {
         instance = this;
         obj_number = 1;
         disableObjs();
-        objs[obj_number-1].gameObject.SetActive(true);
+        objs[obj_number-1].SetActive(true);
         if (ColorChanger.obj)
         {
-            ColorChanger.obj.SetMaterial(objs[obj_number-1].gameObject.GetComponent<SpriteRenderer>().material);
+            ColorChanger.obj.SetMaterial(objs[obj_number-1].GetComponent<SpriteRenderer>().material);
         }
 	}
     void disableObjs()
     {
         for (int i = 0; i < objs.Length; i++)
         {
-            objs[i].gameObject.SetActive(false);
+            objs[i].SetActive(false);
         }
     }
     public void changeObject()
@@ -28,24 +28,24 @@ public class ObjectChangeController : MonoBehaviour {
         {
             GameController.instance.activeColorSlider();
         }
-        objs[obj_number - 1].gameObject.SetActive(false);
+        objs[obj_number - 1].SetActive(false);
         obj_number++;
         if (obj_number > objs.Length)
         {
             obj_number = 1;
         }
-        objs[obj_number - 1].gameObject.SetActive(true);
-        ColorChanger.obj.SetMaterial(objs[obj_number - 1].gameObject.GetComponent<SpriteRenderer>().material);
+        objs[obj_number - 1].SetActive(true);
+        ColorChanger.obj.SetMaterial(objs[obj_number - 1].GetComponent<SpriteRenderer>().material);
 
     }
     public void changeObjectNew()
     {
-        objs[obj_number - 1].gameObject.SetActive(false);
+        objs[obj_number - 1].SetActive(false);
         obj_number++;
         if (obj_number > objs.Length)
         {
             obj_number = 1;
         }
-        objs[obj_number - 1].gameObject.SetActive(true);
+        objs[obj_number - 1].SetActive(true);
     }
 }

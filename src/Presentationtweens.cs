@@ -109,7 +109,7 @@ public class Presentationtweens : MonoBehaviour
 			Invoke ("animEffect", 0.5f);
 
 			// itemNum and objno must index myDat and obj_prese.
-			LipstickAnim.instance.anim_lipstick.gameObject.GetComponent<SpriteRenderer>().sprite=myDat[itemNum].obj_prese[objno].GetComponent<SpriteRenderer>().sprite;
+			LipstickAnim.instance.anim_lipstick.GetComponent<SpriteRenderer>().sprite=myDat[itemNum].obj_prese[objno].GetComponent<SpriteRenderer>().sprite;
 		}else{
 
 			Invoke ("animEffect", 0.5f);
@@ -129,7 +129,7 @@ public class Presentationtweens : MonoBehaviour
 			animobj.AddComponent<SelfDestroy>();
 			// Moves the target under the same parent so its localPosition shares the sprite's
 			// space for the local MoveTo.
-			GO_pos[itemNum].gameObject.transform.parent=animobj.transform.parent;
+			GO_pos[itemNum].parent=animobj.transform.parent;
 
 			// Timeline: move 0.01 to 0.51 s, grow 0.1 to 0.6 s, fade 0.3 to 0.5 s, shrink 1.5 to
 			// 2.0 s.
@@ -138,7 +138,7 @@ public class Presentationtweens : MonoBehaviour
 			iTween.ScaleTo(animobj, iTween.Hash("x", 26.0, "y",26.0, "z", 1.3, "time", 0.5, "delay",0.1,"islocal", true));
 
 
-			iTween.FadeTo(animobj.gameObject, iTween.Hash("alpha",0f, "time",0.2,"delay",0.3, "islocal", true));
+			iTween.FadeTo(animobj, iTween.Hash("alpha",0f, "time",0.2,"delay",0.3, "islocal", true));
 			iTween.ScaleTo(animobj, iTween.Hash("x", 0.3, "y", 0.3, "z", 0.3, "time", 0.5, "delay",1.5,"islocal", true));
 
 			iTween.PunchScale(_obj.gameObject, iTween.Hash("x", 0.5, "y", 0.5, "time", 0.5, "islocal", true));

@@ -54,9 +54,9 @@ public class Settings : MonoBehaviour
 		
 		
 		
-		iTween.FadeFrom (bg.gameObject, iTween.Hash ("alpha", 200, "time", 0.5, "delay", 0.2));
+		iTween.FadeFrom (bg, iTween.Hash ("alpha", 200, "time", 0.5, "delay", 0.2));
 		// Board pops at 0.3s, then home at 0.7s and sound at 0.9s, each growing from 1% scale.
-		iTween.ScaleFrom (setting_board.gameObject, iTween.Hash ("x", 0.01, "y", 0.01, "time", 0.7, "delay", 0.3, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
+		iTween.ScaleFrom (setting_board, iTween.Hash ("x", 0.01, "y", 0.01, "time", 0.7, "delay", 0.3, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
 		iTween.ScaleFrom (homebtn, iTween.Hash ("x", 0.01, "y", 0.01, "time", 0.5, "delay", 0.7, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
 		iTween.ScaleFrom (soundbtn, iTween.Hash ("x", 0.01, "y", 0.01, "time", 0.5, "delay", 0.9, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
 		

@@ -38,10 +38,10 @@ public class Store : MonoBehaviour
 	
 	void menuanim ()
 	{
-		iTween.FadeFrom (bg.gameObject, iTween.Hash ("alpha", 200, "time", 0.5, "delay", 0.2));
+		iTween.FadeFrom (bg, iTween.Hash ("alpha", 200, "time", 0.5, "delay", 0.2));
 		// Images pop first at 0.7s and 0.9s, then unlock-all at 1.2s, no-ads at 1.5s, home last at
 		// 1.7s.
-		iTween.ScaleFrom (store_board.gameObject, iTween.Hash ("x", 0.01, "y", 0.01, "time", 0.7, "delay", 0.3, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
+		iTween.ScaleFrom (store_board, iTween.Hash ("x", 0.01, "y", 0.01, "time", 0.7, "delay", 0.3, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
 		iTween.ScaleFrom (noadsimg, iTween.Hash ("x", 0.01, "y", 0.01, "time", 0.5, "delay", 0.7, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
 		iTween.ScaleFrom (unlockimg, iTween.Hash ("x", 0.01, "y", 0.01, "time", 0.5, "delay", 0.9, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
 		

@@ -31,7 +31,7 @@ public class capture : MonoBehaviour
 
     void capkk ()
     {
-       blackbg.gameObject.SetActive(false);
+       blackbg.SetActive(false);
 
         tex[0] = new Texture2D(Mathf.CeilToInt(Screen.width / 5.2f), Screen.height, TextureFormat.RGB24, false);
 
@@ -43,7 +43,7 @@ public class capture : MonoBehaviour
         tex[0].LoadImage(Photosarray[0]);
 
         Quads_g.SetActive(true);
-        photo_img.gameObject.GetComponent<MeshRenderer>().material.mainTexture = tex[0];
+        photo_img.GetComponent<MeshRenderer>().material.mainTexture = tex[0];
       
     }
 
@@ -94,7 +94,7 @@ public class capture : MonoBehaviour
         // Alpha jumps to 1 at once, then fades to 0 over 0.01 s after a 0.02 s delay.
         iTween.FadeTo(Flashimg, iTween.Hash("a", 1, "time", 0, "easetype", "easeinexpo"));
         iTween.FadeTo(Flashimg, iTween.Hash("a", 0, "time", 0.01, "delay", 0.02, "easetype", "easeoutexpo"));
-        blackbg.gameObject.SetActive(true);
+        blackbg.SetActive(true);
 
         // Code before the yield runs inside StartCoroutine, so tex[0] is ready for applyphoto.
         StartCoroutine(Capturedata1());
@@ -105,7 +105,7 @@ public class capture : MonoBehaviour
     void applyphoto ()
     {
         Quads_g.SetActive(true);
-        photo_img.gameObject.GetComponent<MeshRenderer>().material.mainTexture = tex[0];
+        photo_img.GetComponent<MeshRenderer>().material.mainTexture = tex[0];
         // GameController.instance must already exist.
         GameController.instance.char_obj.SetActive(false);
     }
