@@ -6,14 +6,14 @@ public class BandAid : MonoBehaviour
 	
 	private bool allowNow;
 	
-	private void OnTriggerStay (Collider cold)
+	private void OnTriggerStay (Collider other)
 	{
 		// Contact counts only after the first mouse release, so dragging across a spot does
 		// nothing.
 		if (!allowNow)
 			return;
 		
-		targetType = cold.GetComponent<DeseaseType1> ();
+		targetType = other.GetComponent<DeseaseType1> ();
 		if (targetType && targetType.myType == DeseaseType1.ThisType.sideInfection) {
 			targetType.MyFun ();
 			// Snaps onto the spot while treating it.

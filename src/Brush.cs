@@ -15,10 +15,10 @@ public class Brush : MonoBehaviour
 	
 	}
 	
-	private void OnTriggerStay (Collider cold)
+	private void OnTriggerStay (Collider other)
 	{
 		
-		targetType = cold.GetComponent<DeseaseType1> ();
+		targetType = other.GetComponent<DeseaseType1> ();
 		// Runs every physics step in contact, calling MyFun and emitting one particle each time.
 		if (targetType && targetType.myType == DeseaseType1.ThisType.demage) {
 			targetType.MyFun ();
@@ -31,9 +31,9 @@ public class Brush : MonoBehaviour
 		HideEffect ();
 	}
 	
-	private void OnTriggerEnter (Collider cold)
+	private void OnTriggerEnter (Collider other)
 	{
-		targetType = cold.GetComponent<DeseaseType1> ();
+		targetType = other.GetComponent<DeseaseType1> ();
 		// Creates the particle object once; later entries reuse it while bubEffect is set.
 		if (targetType && targetType.myType == DeseaseType1.ThisType.demage && !bubEffect) {
 			

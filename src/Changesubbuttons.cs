@@ -95,29 +95,29 @@ public class Changesubbuttons : MonoBehaviour {
 
                                 });
 
-                                Transform temp_t = newbtn.transform.GetChild(0);
+                                Transform lockIcon = newbtn.transform.GetChild(0);
 
                                 if (GameController.instance.isitLocked(itemNum, b))
                                 {
                                     if (b < 7)
                                     {
-                                        temp_t.gameObject.GetComponent<Image>().sprite = videolockimg;
+                                        lockIcon.gameObject.GetComponent<Image>().sprite = videolockimg;
 
 
                                     }
                                     else if (b >= 7)
                                     {
-                                        temp_t.gameObject.GetComponent<Image>().sprite = lockimg;
+                                        lockIcon.gameObject.GetComponent<Image>().sprite = lockimg;
                                     }
 
 
-                                    temp_t.gameObject.SetActive(true);
+                                    lockIcon.gameObject.SetActive(true);
 
                                 }
                                 else
                                 {
 
-                                    temp_t.gameObject.SetActive(false);
+                                    lockIcon.gameObject.SetActive(false);
 
                                 }
   
@@ -182,7 +182,7 @@ public class Changesubbuttons : MonoBehaviour {
         _loc_btn_objno = btn_objno;
         _loc_colorbox = colorbox;
 
-        CheckObjAvailabulity(_loc_itemnum, char_aces[_loc_itemnum], _loc_btn_objno, _loc_colorbox);
+        CheckObjAvailability(_loc_itemnum, char_aces[_loc_itemnum], _loc_btn_objno, _loc_colorbox);
     }
 
     public void gotoEyelashesAnim(int itemNum, int btn_objno, bool colorbox)
@@ -210,7 +210,7 @@ public class Changesubbuttons : MonoBehaviour {
 
    
 
-    void CheckObjAvailabulity(int itemNum, GameObject obj,int btn_objno,bool colorbox)
+    void CheckObjAvailability(int itemNum, GameObject obj,int btn_objno,bool colorbox)
     {
       if (GameController.instance.isitLocked(itemNum, btn_objno))
       {

@@ -10,7 +10,7 @@ public class DeseaseType1 : MonoBehaviour
     public Material myMet;
     public Color metClr;
 	
-    GameObject gob;
+    GameObject blinkAnim;
 
     public delegate void ProblemResolved();
     public static event ProblemResolved ProblemResolvedEvent;
@@ -187,16 +187,16 @@ public class DeseaseType1 : MonoBehaviour
 
 
 
-    public void DestroyMe(float Delayy)
+    public void DestroyMe(float delay)
     {
-            gob= EffectsController1.instance.ShowEffect("BlinkAnim", transform.position);
+            blinkAnim= EffectsController1.instance.ShowEffect("BlinkAnim", transform.position);
 
             if (ProblemResolvedEvent != null)
             {
                 ProblemResolvedEvent();
                 Reset();
             }
-            Destroy (gameObject, Delayy);
+            Destroy (gameObject, delay);
     }
 
     void Reset()

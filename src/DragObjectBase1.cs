@@ -86,9 +86,9 @@ public class DragObjectBase1 : MonoBehaviour
                         go.GetComponent<DragObjectBase1>().ImClone = true;
                         go.GetComponent<DragObjectBase1>().ImCloneMovable = ImCloneMovable;
 
-                        Vector3 temp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                        Vector3 mousePoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
-                        go.transform.position = new Vector3(temp.x+initDef.x, temp.y+initDef.y, transform.position.z);
+                        go.transform.position = new Vector3(mousePoint.x+initDef.x, mousePoint.y+initDef.y, transform.position.z);
                     }
                 }
 
@@ -129,18 +129,18 @@ public class DragObjectBase1 : MonoBehaviour
                 holds = false;
                 if (ImClone)
                 {
-                    float d=0.1f;
+                    float delayTimer=0.1f;
                     
                     if (ImCloneMovable)
                     {
-                        d=1f;
+                        delayTimer=1f;
                         iTween.MoveBy(gameObject,iTween.Hash("x",5,"time",0.5f,"delay",0.2f));
                     }
                     else
                     {
-                        d = 0.1f;
+                        delayTimer = 0.1f;
                     }
-                    Destroy(gameObject, d);
+                    Destroy(gameObject, delayTimer);
                 }
             }
         

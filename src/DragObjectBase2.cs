@@ -95,8 +95,8 @@ public class DragObjectBase2 : MonoBehaviour {
                     obj.GetComponent<DragObjectBase2>().ImClone = true;
                     obj.GetComponent<DragObjectBase2>().ImCloneMovable = ImCloneMovable;
 
-                    Vector3 value = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                    obj.transform.position = new Vector3(value.x + initDef.x,value.y+initDef.y,transform.position.z);
+                    Vector3 mousePoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                    obj.transform.position = new Vector3(mousePoint.x + initDef.x,mousePoint.y+initDef.y,transform.position.z);
                     obj.transform.SetParent(transform.parent);
                 }
             }
@@ -106,7 +106,7 @@ public class DragObjectBase2 : MonoBehaviour {
                 return;
             }
 
-            Vector3 value2 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector3 holdPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
             if (needObjUp) {
                 upVal = 0.5f;               
@@ -117,7 +117,7 @@ public class DragObjectBase2 : MonoBehaviour {
                                        
             // At 60 fps the factor is about 0.33 per frame, so the tool trails the pointer
             // slightly. z is kept, and upVal lifts it 0.5 above the finger.
-            transform.position = Vector3.Lerp(transform.position, new Vector3(value2.x+initDef.x,value2.y+initDef.y + upVal,transform.position.z),Time.deltaTime*20 );           
+            transform.position = Vector3.Lerp(transform.position, new Vector3(holdPoint.x+initDef.x,holdPoint.y+initDef.y + upVal,transform.position.z),Time.deltaTime*20 );           
 
         }
         else

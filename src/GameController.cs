@@ -90,10 +90,10 @@ public class GameController : MonoBehaviour {
     public bool isitLocked(int itemNum, int objno)
     {
         arr_obj = PlayerPrefsX.GetStringArray("AllObjs");
-        string temp = arr_obj[itemNum];
-        if (temp.Length> objno)
+        string unlocks = arr_obj[itemNum];
+        if (unlocks.Length> objno)
         {
-            if (temp[objno].ToString() == "1")
+            if (unlocks[objno].ToString() == "1")
             {
                 return true;
             }
@@ -104,7 +104,7 @@ public class GameController : MonoBehaviour {
         }
         else
         {
-            Debug.Log("ERROR__no of objects created more..but in playerfrefer given less string pls check "+objno+"=asking[array value]=====but=length="+temp.Length);
+            Debug.Log("ERROR__no of objects created more..but in playerfrefer given less string pls check "+objno+"=asking[array value]=====but=length="+unlocks.Length);
             return true;
         }
     }

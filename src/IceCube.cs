@@ -13,13 +13,13 @@ public class IceCube : MonoBehaviour {
 	
 	}
 
-    void OnTriggerStay(Collider cold){
+    void OnTriggerStay(Collider other){
 
         if (!allowNow) {
             return;
         }
 
-        targetType = cold.GetComponent<DeseaseType1> ();
+        targetType = other.GetComponent<DeseaseType1> ();
        
         if (targetType) {
             // Only side infections react. MyFun runs on every physics step while they overlap.

@@ -19,10 +19,10 @@ public class LimitInCircle : MonoBehaviour {
 			{
 				mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				mousePos.z = initialPos.z;
-            Vector3 hand1 = mousePos - initialPos;
-            hand1 = Vector3.ClampMagnitude(hand1, 2f);
+            Vector3 offset = mousePos - initialPos;
+            offset = Vector3.ClampMagnitude(offset, 2f);
             
-            transform.position = Vector3.Lerp(transform.position, initialPos + hand1, Time.deltaTime * 15);
+            transform.position = Vector3.Lerp(transform.position, initialPos + offset, Time.deltaTime * 15);
 			}
 			else
 			{

@@ -11,7 +11,7 @@ public class Presentationtweens : MonoBehaviour
 	public GameObject textimg3;
 	public Transform[] GO_pos;
 	int _loc_itemnum;
-	int _lic_objno;
+	int _loc_objno;
 	int rnum;
 	private bool animtextimg=true;
 	public static Presentationtweens instance;
@@ -93,7 +93,7 @@ public class Presentationtweens : MonoBehaviour
 	{
 
 		_loc_itemnum=itemNum;
-		_lic_objno=objno;
+		_loc_objno=objno;
 
 		if(itemNum==2){
 

@@ -197,7 +197,7 @@ public class SoundManager1 : MonoBehaviour
 		
 	}
 	
-	public void PlaySource1Clip (int clipindex, float delayy)
+	public void PlaySource1Clip (int clipindex, float _delay)
 	{
 		
 		// Only the upper bound is checked; clipindex must be non-negative.
@@ -207,14 +207,14 @@ public class SoundManager1 : MonoBehaviour
 		
 		if (!ismutesound) {
 			SORUCE1.clip = source1clips [clipindex];
-			SORUCE1.PlayDelayed (delayy);
+			SORUCE1.PlayDelayed (_delay);
 		}
 		
 	}
 
 
 	
-	public void PlaySource2Clip (int clipindex, float delayy)
+	public void PlaySource2Clip (int clipindex, float _delay)
 	{
 		if (clipindex >= source2clips.Length)
 			return;
@@ -225,12 +225,12 @@ public class SoundManager1 : MonoBehaviour
 		
 		if (!ismutesound && clipindex < source2clips.Length) {
 			SOURCE2.clip = source2clips [clipindex];
-			SOURCE2.PlayDelayed (delayy);
+			SOURCE2.PlayDelayed (_delay);
 		}
 		
 	}
 	
-	public void PlaySource3Clip (int clipindex, float delayy, string Empty = " no char sound")
+	public void PlaySource3Clip (int clipindex, float _delay, string Empty = " no char sound")
 	{
 		if (clipindex >= source3clips.Length)
 			return;
@@ -238,13 +238,13 @@ public class SoundManager1 : MonoBehaviour
 		
 		if (!ismutesound) {
 			SOURCE3.clip = source3clips [clipindex];
-			SOURCE3.PlayDelayed (delayy);
+			SOURCE3.PlayDelayed (_delay);
 		}
 		
 	}
 	
 	
-	public void PlaySource4Clip (int clipindex, float delayy)
+	public void PlaySource4Clip (int clipindex, float _delay)
 	{
 		if (clipindex >= source4clips.Length)
 			return;
@@ -253,7 +253,7 @@ public class SoundManager1 : MonoBehaviour
 		// Won't interrupt a clip already playing on SOURCE4; playButtonSound below does.
 		if (!ismutesound && !SOURCE4.isPlaying) {
 			SOURCE4.clip = source4clips [clipindex];
-			SOURCE4.PlayDelayed (delayy);
+			SOURCE4.PlayDelayed (_delay);
 		}
 		
 	}

@@ -66,13 +66,13 @@ public class capture : MonoBehaviour
         AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
         AndroidJavaObject fileObject = new AndroidJavaObject("java.io.File", imageFileName);
         AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("fromFile", fileObject);
-        bool flag = fileObject.Call<bool>("exists");
+        bool fileExists = fileObject.Call<bool>("exists");
         
 
-        Debug.Log("File exist : " + flag);
+        Debug.Log("File exist : " + fileExists);
 
         // put it into intent
-        if (flag)
+        if (fileExists)
         {
             // Without the file, the intent is still sent, just with no image.
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
