@@ -105,7 +105,7 @@ public class DeseaseType1 : MonoBehaviour
         if (myStrength <= 0)
         {
             DestroyMe(1f);
-            if ((gameObject.GetComponent<Rigidbody>()) == null)
+            if (gameObject.GetComponent<Rigidbody>() == null)
             {
                 gameObject.AddComponent<Rigidbody>();
                 Destroy(gameObject.GetComponent<Collider>());

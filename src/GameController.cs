@@ -93,7 +93,7 @@ public class GameController : MonoBehaviour {
         string unlocks = arr_obj[itemNum];
         if (unlocks.Length> objno)
         {
-            if (unlocks[objno].ToString() == "1")
+            if (unlocks[objno] == '1')
             {
                 return true;
             }

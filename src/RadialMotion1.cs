@@ -7,8 +7,8 @@ public class RadialMotion1 : MonoBehaviour
 
 	void Update()
 	{
-		Vector3 screenPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-		Vector3 newPos = new Vector3(screenPoint.x, screenPoint.y, centerPt.z);
+		Vector3 mousePoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+		Vector3 newPos = new Vector3(mousePoint.x, mousePoint.y, centerPt.z);
 
 		Vector3 relativePos = newPos - centerPt;
 		// Clamps offset to radius: offset (3,4,0) with radius 2 becomes (1.2,1.6,0).

@@ -123,9 +123,8 @@ public class capture : MonoBehaviour
         tex[0].LoadImage(Photosarray[0]);
 
 
-        byte[] bytes = tex[0].EncodeToPNG();
         // postimage shares this file.
-        System.IO.File.WriteAllBytes(Application.persistentDataPath + "/t1.png", bytes);
+        System.IO.File.WriteAllBytes(Application.persistentDataPath + "/t1.png", tex[0].EncodeToPNG());
 
         yield return new WaitForEndOfFrame();
 
